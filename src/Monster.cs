@@ -77,8 +77,8 @@ public class Monster : MonoBehaviour
             Safe.SetActive(true);
         }
 
-        flag = true;
         yield return new WaitForSeconds(3);
+        flag = true;
         Safe.SetActive(false);
         Danger.SetActive(true);
         Up.SetActive(false);
