@@ -19,10 +19,10 @@ public class ErrorMaker : MonoBehaviour
     {
         BGM = GameObject.Find("BGM");
         // A stored "Error" of exactly 2 selects the repair view. Any other value, including a
-        // missing key read as 0, shows the errors and stores 1.
+        // missing key read as 0, shows the errors and stores 2, so the next visit repairs.
         if (PlayerPrefs.GetInt("Error") != 2)
         {
-            PlayerPrefs.SetInt("Error", 1);
+            PlayerPrefs.SetInt("Error", 2);
             ErrorRepairing.SetActive(false);
             Errors.SetActive(true);
         }
