@@ -14,13 +14,15 @@ public class LevelTests : GameTest
         var admob = AndroidAdMobController.instance;
         Assert.True(admob.IsInited);
         Assert.Equal("ca-app-pub-0000000000000000/0000000000", admob.InterstisialsUnitID);
-        Assert.True((bool)typeof(Ad).GetField("IsInterstisialsAdReady", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ads));
+        var ready = typeof(Ad).GetField("IsInterstisialsAdReady", BindingFlags.NonPublic | BindingFlags.Instance);
+        Assert.True((bool)ready.GetValue(ads));
         ads.ShowInterstitialAd();
         ads.ShowInterstitialAd();
         Engine.Run(1.48f);
         Assert.Equal(0, AdsShown);
         Engine.Run(0.02f);
         Assert.Equal(2, AdsShown);
+        Assert.False((bool)ready.GetValue(ads));
         admob.OnAdInAppRequest("coins");
         Assert.Equal(GADInAppResolution.RESOLUTION_SUCCESS, admob.InAppResolution);
     }
@@ -195,10 +197,12 @@ public class LevelTests : GameTest
     public void ErrorLevel()
     {
         var first = Wire(Make<ErrorMaker>());
+        first.Errors.SetActive(false);
         Engine.Run(0.02f);
         Assert.True(first.Errors.activeSelf);
         Assert.False(first.ErrorRepairing.activeSelf);
         var next = Wire(Make<ErrorMaker>());
+        next.ErrorRepairing.SetActive(false);
         Engine.Run(0.02f);
         Assert.True(next.ErrorRepairing.activeSelf);
         Assert.False(next.Errors.activeSelf);
@@ -218,15 +222,23 @@ public class LevelTests : GameTest
         var monster = Wire(Make<Monster>());
         Player.transform.position = new Vector3(10, 0, 0);
         monster.Danger.SetActive(false);
+        monster.Attacker.SetActive(false);
         Engine.Run(0.02f);
         Assert.Equal(new Vector3(7, 8, 0), monster.transform.position);
-        Engine.Run(3f);
-        Assert.True(monster.Warn.activeSelf);
-        Assert.False(monster.Safe.activeSelf);
-        Engine.Run(20f);
+        Assert.False(monster.Warn.activeSelf);
+        var attacks = 0;
+        for (int frame = 0; frame < 1150; frame++)
+        {
+            var attacking = monster.Attacker.activeSelf;
+            Engine.Run(0.02f);
+            attacks += !attacking && monster.Attacker.activeSelf ? 1 : 0;
+        }
+        Assert.Equal(5, attacks);
+        Assert.True(monster.Safe.activeSelf);
+        Assert.False(monster.Warn.activeSelf || monster.Attacker.activeSelf);
         monster.gameObject.SendMessage("OnMouseDown");
         Engine.Run(2.5f);
-        Assert.False(Win.activeSelf);
+        Assert.False(Win.activeSelf || monster.Safe.activeSelf || monster.Up.activeSelf || monster.Left.activeSelf || monster.Right.activeSelf);
         Assert.True(monster.Danger.activeSelf);
         monster.gameObject.SendMessage("OnMouseDown");
         Engine.Run(1f);

@@ -1,4 +1,6 @@
+using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 /// <summary>Traps, deaths, the lagging server level and the screens' helpers.</summary>
@@ -63,6 +65,7 @@ public class TrapTests : GameTest
     {
         var trap = Wire(Make<Level7Dead>());
         Engine.Run(0.02f);
+        Assert.False(trap.IsActionED);
         Player.SetActive(false);
         Engine.Run(0.04f);
         AssertDead("你以为这样就能摆脱了吗？");
@@ -128,22 +131,22 @@ public class TrapTests : GameTest
         var left = Make<Level8Ping>();
         var right = Make<Level8PingRight>();
         left.BC = right.BC = buttons;
-        left.OnPointerDown(null);
-        left.OnPointerUp(null);
-        Engine.Run(2.48f);
-        Assert.Equal(0, buttons.LorR);
-        Engine.Run(0.04f);
-        Assert.Equal(1, buttons.LorR);
-        Assert.Equal(-1, buttons.PlayerControl.h);
-        Engine.Run(2f);
-        Assert.Equal(1, buttons.LorR);
-        left.OnPointerUp(null);
-        Engine.Run(1.52f);
-        Assert.Equal(0, buttons.PlayerControl.h);
-        right.OnPointerDown(null);
-        Engine.Run(2.52f);
-        Assert.Equal(2, buttons.LorR);
-        Assert.Equal(1, buttons.PlayerControl.h);
+        foreach (var (button, direction, walk) in new (MonoBehaviour, int, float)[] { (left, 1, -1), (right, 2, 1), (left, 1, -1) })
+        {
+            ((IPointerDownHandler)button).OnPointerDown(null);
+            Engine.Run(2.48f);
+            Assert.Equal(0, buttons.LorR);
+            Engine.Run(0.04f);
+            Assert.Equal(direction, buttons.LorR);
+            Assert.Equal(walk, buttons.PlayerControl.h);
+            ((IPointerUpHandler)button).OnPointerUp(null);
+            // Dropped: the release is pending.
+            ((IPointerDownHandler)button).OnPointerDown(null);
+            Engine.Run(1.52f);
+            Assert.Equal(0, buttons.PlayerControl.h);
+            Engine.Run(1f);
+            Assert.Equal(0, buttons.LorR);
+        }
     }
 
     [Fact]
@@ -172,8 +175,10 @@ public class TrapTests : GameTest
         Wire(servers.Level8timer);
         var usual = new[] { servers.L8Time, servers.L8Ping, servers.L8Left, servers.L8Right };
         var changed = new[] { servers.ChangedTime, servers.ChangedPing, servers.ChangedLeft, servers.ChangedRight };
-        Player.SetActive(false);
-        servers.Final.SetActive(false);
+        foreach (var shown in changed.Append(servers.Final).Append(Player))
+        {
+            shown.SetActive(false);
+        }
         servers.HackServer();
         Assert.All(usual, shown => Assert.False(shown.activeSelf));
         Assert.All(changed, shown => Assert.True(shown.activeSelf));
@@ -237,11 +242,14 @@ public class TrapTests : GameTest
         var tools = Wire(Make<ToolsTester>());
         var collider = tools.Tool.AddComponent<BoxCollider2D>();
         tools.PC2D.JumpBug = true;
+        Enter(tools, "OnTriggerStay2D");
+        Assert.False(tools.PC2D.JumpBug);
+        Engine.Run(0.02f);
+        Enter(tools, "OnTriggerExit2D");
         tools.Actionbutton.OnPointerDown(null);
         Engine.Run(0.02f);
         tools.Actionbutton.OnPointerUp(null);
         Enter(tools, "OnTriggerStay2D");
-        Assert.False(tools.PC2D.JumpBug);
         Engine.Run(0.02f);
         Assert.False(tools.IsPicked);
         Assert.True(collider.enabled);
