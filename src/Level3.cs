@@ -11,17 +11,23 @@ public class Level3 : MonoBehaviour
     GameObject BGM;
     public UnityStandardAssets._2D.Platformer2DUserControl StopWalking;
     public Ad ads;
+    bool IsWon;
     // Start is called before the first frame update
     void Start()
     {
         BGM = GameObject.Find("BGM");
     }
     /// <summary>
-    /// Stay, not Enter: this runs on every physics step while a collider overlaps, so the saving
-    /// and the ad call repeat each time.
+    /// Stay, not Enter: this runs on every physics step while a collider overlaps, so IsWon lets
+    /// only the first step win, save and call the ad.
     /// </summary>
     void OnTriggerStay2D(Collider2D other)
     {
+        if (IsWon)
+        {
+            return;
+        }
+        IsWon = true;
         WinMusic.SetActive(true);
         PlayingCanvas.SetActive(false);
         BGM.SetActive(false);

@@ -152,6 +152,8 @@ public class LevelTests : GameTest
         level.StopWalking.h = 1;
         Engine.Run(0.02f);
         Enter(level, "OnTriggerStay2D");
+        Engine.Run(0.02f);
+        Enter(level, "OnTriggerStay2D");
         Assert.False(level.Diamond.activeSelf);
         Assert.Equal(0, level.StopWalking.h);
         AssertWon(41);
