@@ -11,11 +11,13 @@ public class Level8Ping : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
     public bool IsDown = false;
     public ButtonController BC;
     private bool Level8Flag = true;
+    private bool IsHeld = false;
 
     public void OnPointerDown(PointerEventData eventData)
     {
+        IsHeld = true;
         // Only one delayed report runs at a time; an event arriving while one is pending is
-        // dropped.
+        // dropped, though a release dropped during a press is reported after it.
         if(Level8Flag == true)
         {
             StartCoroutine(PingWaitDown());
@@ -25,6 +27,7 @@ public class Level8Ping : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 
     public void OnPointerUp(PointerEventData eventData)
     {
+        IsHeld = false;
         if(Level8Flag == true)
         {
             StartCoroutine(PingWaitUp());
@@ -38,6 +41,11 @@ public class Level8Ping : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
         IsDown = true;
         BC.LorR = 1;
         Level8Flag = true;
+        // A release dropped while this press was pending is reported now, so LorR does not stay 1.
+        if (IsHeld == false)
+        {
+            OnPointerUp(null);
+        }
     }
 
     IEnumerator PingWaitUp()

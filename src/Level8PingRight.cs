@@ -10,10 +10,13 @@ public class Level8PingRight : MonoBehaviour, IPointerDownHandler, IPointerUpHan
     public bool IsDown = false;
     public ButtonController BC;
     private bool Level8Flag = true;
+    private bool IsHeld = false;
 
     public void OnPointerDown(PointerEventData eventData)
     {
-        // While a report is pending, further down or up events are ignored.
+        IsHeld = true;
+        // While a report is pending, further down or up events are ignored, though a release
+        // ignored during a press is reported after it.
         if (Level8Flag == true)
         {
             StartCoroutine(PingWaitDown());
@@ -23,6 +26,7 @@ public class Level8PingRight : MonoBehaviour, IPointerDownHandler, IPointerUpHan
 
     public void OnPointerUp(PointerEventData eventData)
     {
+        IsHeld = false;
         if (Level8Flag == true)
         {
             StartCoroutine(PingWaitUp());
@@ -36,6 +40,11 @@ public class Level8PingRight : MonoBehaviour, IPointerDownHandler, IPointerUpHan
         IsDown = true;
         BC.LorR = 2;
         Level8Flag = true;
+        // A release dropped while this press was pending is reported now, so LorR does not stay 2.
+        if (IsHeld == false)
+        {
+            OnPointerUp(null);
+        }
     }
 
     IEnumerator PingWaitUp()

@@ -146,6 +146,13 @@ public class TrapTests : GameTest
             Assert.Equal(0, buttons.PlayerControl.h);
             Engine.Run(1f);
             Assert.Equal(0, buttons.LorR);
+            // A quick tap: the release that came while the press was pending follows it.
+            ((IPointerDownHandler)button).OnPointerDown(null);
+            ((IPointerUpHandler)button).OnPointerUp(null);
+            Engine.Run(2.52f);
+            Assert.Equal(direction, buttons.LorR);
+            Engine.Run(1.52f);
+            Assert.Equal(0, buttons.LorR);
         }
     }
 
