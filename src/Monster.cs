@@ -52,8 +52,9 @@ public class Monster : MonoBehaviour
         // other time do nothing.
         if (flag == true)
         {
-            // Stopping FirstAttack first keeps it from clearing flag and turning Attacker on after
-            // the win has started.
+            // Stopping FirstAttack first keeps it from turning Attacker on after the win has
+            // started; clearing flag keeps a second tap from running the win again.
+            flag = false;
             StopAllCoroutines();
             StartCoroutine(Win());
             DeathCanvas.SetActive(false);
