@@ -85,13 +85,16 @@ public class LoadingChanger : MonoBehaviour
             case 19:
                 GetComponent<Image>().color = new Color(0, 255, 255, 255);
                 break;
-            // Only step 20 reveals YesBtn. This case runs on every frame colorStep stays 20, so a
-            // new wait is started each frame until one finishes and resets to 1.
+            // Only step 20 reveals YesBtn. This case runs on every frame colorStep stays 20, but
+            // the wait starts only on the frame that reveals YesBtn.
             case 20:
                 GetComponent<Image>().color = new Color(0, 0, 0, 0);
                 ZheDangImage.SetActive(false);
+                if (YesBtn.activeSelf == false)
+                {
+                    StartCoroutine(WaitCloseYesBtn());
+                }
                 YesBtn.SetActive(true);
-                StartCoroutine(WaitCloseYesBtn());
                 break;
             // Reached only if ColorChanger is called at step 20. It wraps straight to step 1,
             // skipping the wait.
