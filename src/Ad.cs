@@ -26,6 +26,13 @@ public class Ad : MonoBehaviour
 
     }
 
+    void OnDestroy()
+    {
+        AndroidAdMobController.instance.OnInterstitialLoaded -= OnInterstisialsLoaded;
+        AndroidAdMobController.instance.OnInterstitialOpened -= OnInterstisialsOpen;
+        AndroidAdMobController.instance.OnAdInAppRequest -= OnInAppRequest;
+    }
+
     void StartInterstitialAd()
     {
         AndroidAdMobController.instance.StartInterstitialAd();
