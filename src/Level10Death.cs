@@ -21,6 +21,7 @@ public class Level10Death : MonoBehaviour
             PlayingCanvas.SetActive(false);
             DeathCanvas.SetActive(true);
             IsDied = true;
+            IsActionED = true;
             death.DiedBecause = "进入了作者不想让你进入的地方。";
             death.Level7Dead = true;
         }
