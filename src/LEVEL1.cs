@@ -125,9 +125,9 @@ public class LEVEL1 : MonoBehaviour
     /// </summary>
     public void NextLevel()
     {
-        string a = SceneManager.GetActiveScene().name;
+        string sceneName = SceneManager.GetActiveScene().name;
 
-        switch (a)
+        switch (sceneName)
         {
             case "Level0":
                 PlayerPrefs.SetString("levelNumber", "Level1");
@@ -142,9 +142,9 @@ public class LEVEL1 : MonoBehaviour
     /// </summary>
     public void Restart()
     {
-        string a = SceneManager.GetActiveScene().name;
+        string sceneName = SceneManager.GetActiveScene().name;
 
-        switch (a)
+        switch (sceneName)
         {
             case "Level0":
                 SceneManager.LoadScene("Level0");
