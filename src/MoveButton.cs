@@ -23,10 +23,10 @@ public class MoveButton : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 
     public void OnDrag(PointerEventData eventData)
     {
-        Vector3 ori = Input.mousePosition - m_StartPos;
+        Vector3 offset = Input.mousePosition - m_StartPos;
         this.transform.position = Input.mousePosition;
         // The vertical screen offset is stored in z, not y.
-        m_PlayerDir = new Vector3(ori.x, 0f, ori.y);
+        m_PlayerDir = new Vector3(offset.x, 0f, offset.y);
     }
 
     void Update()

@@ -18,10 +18,10 @@ public class MoveButton3 : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
 
     public void OnDrag(PointerEventData eventData)
     {
-        Vector3 dis = Input.mousePosition - m_StartPos;
+        Vector3 offset = Input.mousePosition - m_StartPos;
         transform.position = Input.mousePosition;
         // The screen offset's y becomes z here; x is kept and y is set to 0.
-        m_PlayerDir = new Vector3(dis.x, 0, dis.y);
+        m_PlayerDir = new Vector3(offset.x, 0, offset.y);
     }
 
     public void OnBeginDrag(PointerEventData eventData)
